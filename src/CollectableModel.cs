@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class CollectableModel : ICollectableModel {
+	public int value{get;set;}
+}

@@ -1,0 +1,34 @@
+using strange.extensions.dispatcher.eventdispatcher.api;
+using strange.extensions.mediation.impl;
+using UnityEngine;
+
+public class Collider31_2ViewMediator : EventMediator
+{
+    //Attributes
+    //Injections
+    [Inject]
+    public Collider31_2View view { get; set; }
+
+    public override void OnRegister()
+    {
+        dispatcher.AddListener(GameEvents.DESACTIVATE_COLLIDER_31_2, desactivateGameobject);
+        dispatcher.AddListener(GameEvents.ACTIVATE_COLLIDER_31_2, activateGameobject);
+
+    }
+
+    public override void OnRemove()
+    {
+        dispatcher.RemoveListener(GameEvents.DESACTIVATE_COLLIDER_31_2, desactivateGameobject);
+        dispatcher.RemoveListener(GameEvents.ACTIVATE_COLLIDER_31_2, activateGameobject);
+    }
+
+    private void desactivateGameobject()
+    {
+        view.desactivate();
+    }
+
+    private void activateGameobject()
+    {
+        view.activate();
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using strange.extensions.mediation.impl;
+using strange.extensions.dispatcher.eventdispatcher.api;
+
+public class IntersectionColliderView5 : View
+{
+
+  [Inject]
+  public IEventDispatcher viewDispatcher { get; set; }
+
+  private void OnTriggerEnter2D(Collider2D col)
+  {
+        viewDispatcher.Dispatch(GameEvents.ON_MAIN_INTERSECTION_RIGHT_REACHED);
+  }
+
+}

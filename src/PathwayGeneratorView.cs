@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class PathwayGeneratorView : MonoBehaviour
+{
+
+	
+	 void Start()
+	{
+
+		
+	}
+
+
+	void Update()
+	{
+		
+	}
+}

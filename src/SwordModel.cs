@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SwordModel : ISwordModel{
+	public float health{get;set;}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class regalo : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnTriggerEnter2D (Collider2D collision) {
+	Destroy (this.gameObject);
+	}
+}
