@@ -16,10 +16,10 @@ public class LevelIndicator : MonoBehaviour {
 		
 		if (saveData.LevelINT >= Level){
 			GetComponent<Image>().raycastTarget = true;
-			GetComponent<Image>().sprite=Locked;
+			GetComponent<Image>().sprite=Unlocked;
 		}else{
 			GetComponent<Image>().raycastTarget = false;
-			GetComponent<Image>().sprite=Unlocked;
+			GetComponent<Image>().sprite=Locked;
 		}
 	}
 	

@@ -17,7 +17,7 @@ public class Options : MonoBehaviour {
 		saveData = saveDataObj.GetComponent<SaveData> ();
 		
 		volume.value = saveData.OptionsVolumeFLOAT;
-		Music_No.isOn = saveData.OptionsMusicBOOL;
+		Music_No.isOn = !saveData.OptionsMusicBOOL;
 		
 	}
 	

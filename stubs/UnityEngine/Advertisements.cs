@@ -1,0 +1,23 @@
+// Stand-in for the Unity Ads service (UnityEngine.Advertisements). No ad network is reached: the
+// placement is always ready and Show reports the ad watched to the end.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+    public enum ShowResult { Failed, Skipped, Finished }
+
+    public class ShowOptions
+    {
+        public Action<ShowResult> resultCallback { get; set; }
+    }
+
+    public static class Advertisement
+    {
+        public static bool IsReady(string placementId) { return true; }
+
+        public static void Show(string placementId, ShowOptions showOptions)
+        {
+            if (showOptions != null && showOptions.resultCallback != null) showOptions.resultCallback(ShowResult.Finished);
+        }
+    }
+}
