@@ -21,7 +21,7 @@ public abstract class GameTest : IDisposable
 	{
 		Exception[] errors = Engine.Errors.ToArray();
 		Engine.Reset();
-		Directory.Delete(folder, true);
+		if (Directory.Exists(folder)) Directory.Delete(folder, true);
 		Assert.Empty(errors);
 	}
 
