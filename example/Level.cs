@@ -18,7 +18,6 @@ public static class Level
 	{
 		Engine.Reset();
 		Engine.ScenesInBuild = new List<string>(Scenes);
-		SceneManager.sceneLoaded -= OnLoaded;
 		SceneManager.sceneLoaded += OnLoaded;
 		SceneManager.LoadScene(Name);
 		Engine.Frame(0);

@@ -37,15 +37,20 @@ public class SurvivalTests : GameTest
 		Object("Destroyer").AddComponent<Destroyer>();
 	}
 
-	[Fact]
-	public void SurvivalSpawnersBuildTheRoadAndDeathBanksTheScore()
+	private static void OpenSurvival(int seed)
 	{
 		Engine.ScenesInBuild = new List<string>(Level.Scenes);
-		UnityEngine.Random.InitState(7);
+		UnityEngine.Random.InitState(seed);
 		SceneManager.sceneLoaded += BuildSurvival;
 		SceneManager.LoadScene("Survival");
 		Engine.Frame(0);
 		SceneManager.sceneLoaded -= BuildSurvival;
+	}
+
+	[Fact]
+	public void SurvivalSpawnersBuildTheRoadAndDeathBanksTheScore()
+	{
+		OpenSurvival(7);
 		while (Time.time < 3) Engine.Frame();
 		var road = Find("Generator_pathway").GetComponent<LevelGenerator>();
 		float x = road.GetComponent<IsoTransform>().Position.x;
@@ -72,12 +77,7 @@ public class SurvivalTests : GameTest
 	[Fact]
 	public void FloorChanceDropsEveryTenSecondsAndRollsMixTheSpawns()
 	{
-		Engine.ScenesInBuild = new List<string>(Level.Scenes);
-		UnityEngine.Random.InitState(11);
-		SceneManager.sceneLoaded += BuildSurvival;
-		SceneManager.LoadScene("Survival");
-		Engine.Frame(0);
-		SceneManager.sceneLoaded -= BuildSurvival;
+		OpenSurvival(11);
 		var road = Find("Generator_pathway").GetComponent<LevelGenerator>();
 		var chance = typeof(LevelGenerator).GetField("floorGenProb", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 		var seen = new List<float>();

@@ -9,7 +9,6 @@ namespace strange.extensions.dispatcher.eventdispatcher.api
 	public interface IEvent
 	{
 		object type { get; set; }
-		object target { get; set; }
 		object data { get; set; }
 	}
 
@@ -31,7 +30,6 @@ namespace strange.extensions.dispatcher.eventdispatcher.impl
 		private class DispatchedEvent : IEvent
 		{
 			public object type { get; set; }
-			public object target { get; set; }
 			public object data { get; set; }
 		}
 
@@ -60,7 +58,7 @@ namespace strange.extensions.dispatcher.eventdispatcher.impl
 
 		public void Dispatch(object evt, object data)
 		{
-			IEvent e = new DispatchedEvent { type = evt, target = this, data = data };
+			IEvent e = new DispatchedEvent { type = evt, data = data };
 			if (commands != null) commands(e);
 			if (!listeners.TryGetValue(evt, out List<Delegate> list)) return;
 			foreach (Delegate callback in list.ToArray())

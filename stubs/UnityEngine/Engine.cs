@@ -36,7 +36,7 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by scripts; Unity logs them and goes on.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
 
-        /// <summary>Unloads everything and starts the clock again, for a new run.</summary>
+        /// <summary>Unloads everything, forgets the host's sceneLoaded handlers and starts the clock again, for a new run.</summary>
         public static void Reset()
         {
             foreach (GameObject go in objects.Where(o => o.transform.parent == null).ToArray()) DestroyNow(go);
@@ -49,6 +49,7 @@ namespace UnityEngine
             Input.Clear();
             activeScene = new Scene();
             sceneToLoad = null;
+            SceneManager.Forget();
             Resources.Clear();
             QuitRequested = false;
             OpenedURL = null;
@@ -99,7 +100,7 @@ namespace UnityEngine
                 {
                     if (!go.activeInHierarchy) { m.routines.Clear(); }
                     foreach (Routine r in m.routines.ToArray())
-                        if (r.frame != frame && now >= r.resumeAt - Epsilon && !Advance(r, m)) m.routines.Remove(r);
+                        if (r.frame != frame && now >= r.resumeAt - Epsilon && !Advance(r)) m.routines.Remove(r);
                     foreach (Invocation inv in m.invocations.ToArray())
                         while (now >= inv.next - Epsilon && !m.destroyed)
                         {
@@ -127,7 +128,7 @@ namespace UnityEngine
         }
 
         // Runs a coroutine to its next yield; false once it has ended.
-        internal static bool Advance(Routine r, MonoBehaviour owner)
+        internal static bool Advance(Routine r)
         {
             try
             {

@@ -26,7 +26,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return !IsNull(o); }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && IsNull(this); }
         public override int GetHashCode() { return base.GetHashCode(); }
-        public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         public static void Destroy(Object obj) { Engine.Destroy(obj); }
         public static void DontDestroyOnLoad(Object target)
@@ -198,7 +197,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             var r = new Engine.Routine { body = routine };
-            if (Engine.Advance(r, this)) routines.Add(r);
+            if (Engine.Advance(r)) routines.Add(r);
             return new Coroutine();
         }
 

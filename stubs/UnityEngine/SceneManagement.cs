@@ -29,6 +29,8 @@ namespace UnityEngine.SceneManagement
             return Engine.loading = new AsyncOperation();
         }
 
+        internal static void Forget() { sceneLoaded = null; }
+
         internal static void OnLoaded(Scene scene)
         {
             if (sceneLoaded != null) sceneLoaded(scene, LoadSceneMode.Single);
