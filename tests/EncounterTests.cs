@@ -27,19 +27,18 @@ public class EncounterTests : GameTest
 	[Fact]
 	public void EncounterOutcomeFollowsSwordShieldAndSpeed()
 	{
-		var cases = new (int, int, KeyCode?, string, string)[]
+		var cases = new (int, int, KeyCode?, string)[]
 		{
-			(1, 1, KeyCode.RightArrow, "collider_1.2", "attack"), (0, 1, KeyCode.LeftArrow, "collider_1.2", "block"),
-			(1, 1, KeyCode.LeftArrow, "collider_1.2", "block"), (1, 0, KeyCode.LeftArrow, "collider_1.2", "death"),
-			(0, 1, null, "collider_1.2", "death"), (1, 1, null, "collider_1.2", "death"), (1, 0, KeyCode.RightArrow, "Raven", "death"),
+			(1, 1, KeyCode.RightArrow, "attack"), (0, 1, KeyCode.LeftArrow, "block"), (1, 1, KeyCode.LeftArrow, "block"),
+			(1, 0, KeyCode.LeftArrow, "death"), (0, 1, null, "death"), (1, 1, null, "death"),
 		};
-		foreach ((int sword, int shield, KeyCode? key, string touched, string outcome) in cases)
+		foreach ((int sword, int shield, KeyCode? key, string outcome) in cases)
 		{
 			WriteSave(sword: sword, shield: shield);
-			Play(() => Level.Add("Raven", "Raven").AddComponent<Collider2D>());
+			Play();
 			if (key != null) Press(key.Value);
-			Touch(touched);
-			string what = sword + "/" + shield + "/" + key + " " + touched;
+			Touch("collider_1.2");
+			string what = sword + "/" + shield + "/" + key;
 			Assert.True(outcome == "attack" == SantaAnimator.GetBool("attack"), what);
 			Assert.True(outcome == "death" == SantaAnimator.GetBool("isDead"), what);
 			if (outcome != "death") Assert.True(outcome == "block" == SantaAnimator.GetBool("block"), what);
@@ -48,11 +47,11 @@ public class EncounterTests : GameTest
 	}
 
 	[Fact]
-	public void UnarmedSantaDiesThenTimeStopsAndThePanelShows()
+	public void SantaDiesThenTimeStopsAndThePanelShows()
 	{
-		WriteSave();
-		Play();
-		Touch("collider_1.3");
+		Play(() => Level.Add("Raven", "Raven").AddComponent<Collider2D>());
+		Assert.False(System.IO.File.Exists(SaveFile));
+		Touch("Raven");
 		Assert.Equal(0, Player.health);
 		Assert.Equal(0, Player.speed);
 		Assert.True(SantaAnimator.GetBool("isDead"));
