@@ -2,7 +2,7 @@
 // the physics and the screen would deliver it, and printing one line of state after each.
 //   right | left      press that arrow key          release        let the arrow keys go
 //   touch NAME        Santa and NAME touch          click NAME METHOD [ARG]   a button press
-//   wait S            run S seconds of frames
+//   wait S            run S seconds of frames; the program ends with its input or when the game quits
 using System;
 using System.Globalization;
 using System.Linq;
@@ -16,7 +16,7 @@ public static class Program
 		Engine.Frame();
 		Console.WriteLine(Status());
 		string line;
-		while ((line = Console.ReadLine()) != null)
+		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
 			Console.WriteLine(Handle(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)) ?? Status());
 	}
 
@@ -39,7 +39,7 @@ public static class Program
 		else if ((command == "touch" && words.Length == 2) || (command == "click" && words.Length >= 3))
 		{
 			GameObject target = GameObject.Find(words[1]);
-			GameObject santa = GameObject.Find("Santa");
+			GameObject santa = command == "touch" ? GameObject.Find("Santa") : target;
 			if (target == null || santa == null) return "skipped: no active object named " + (target == null ? words[1] : "Santa");
 			if (command == "touch" && target.GetComponent<Collider2D>() == null) return "skipped: " + words[1] + " has no collider";
 			if (command == "touch") Level.Touch(santa, target);
