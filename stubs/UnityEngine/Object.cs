@@ -65,9 +65,8 @@ namespace UnityEngine
             {
                 if (original is Transform) continue;
                 var copy = (Component)Activator.CreateInstance(original.GetType(), true);
-                for (Type t = original.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        f.SetValue(copy, f.GetValue(original));
+                foreach (FieldInfo f in OwnFields(original.GetType()))
+                    f.SetValue(copy, f.GetValue(original));
                 if (original is Behaviour b) ((Behaviour)copy).enabled = b.enabled;
                 copy.CopiedFrom(original);
                 copy.go = go;
@@ -82,9 +81,16 @@ namespace UnityEngine
         // References to parts of the cloned hierarchy point at their copies.
         private static void Remap(Component c, Dictionary<Object, Object> map)
         {
-            for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+            foreach (FieldInfo f in OwnFields(c.GetType()))
+                if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object copy)) f.SetValue(c, copy);
+        }
+
+        // The fields a component type declares itself, below the engine's own base classes.
+        private static IEnumerable<FieldInfo> OwnFields(Type type)
+        {
+            for (Type t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (f.GetValue(c) is Object o && map.TryGetValue(o, out Object copy)) f.SetValue(c, copy);
+                    yield return f;
         }
 
         public static T FindObjectOfType<T>() where T : Object
