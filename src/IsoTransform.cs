@@ -7,6 +7,7 @@ using UnityEngine;
 public class IsoTransform : MonoBehaviour
 {
 	private Vector3 _position;
+	private SortingStrategy _sorting;
 
 	public Vector3 Position
 	{
@@ -14,10 +15,13 @@ public class IsoTransform : MonoBehaviour
 		set
 		{
 			_position = value;
-			SortingStrategy sorting = FindObjectOfType<SortingStrategy>();
-			if (sorting != null)
+			if (_sorting == null)
 			{
-				sorting.Resolve(this);
+				_sorting = FindObjectOfType<SortingStrategy>();
+			}
+			if (_sorting != null)
+			{
+				_sorting.Resolve(this);
 			}
 		}
 	}
