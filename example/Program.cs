@@ -1,7 +1,7 @@
 // Starts the game: plays one story level, reading standard input a line at a time as the keyboard,
 // the physics and the screen would deliver it, and printing one line of state after each.
 //   right | left      press that arrow key          release        let the arrow keys go
-//   touch NAME        Santa and NAME touch          click NAME METHOD [ARG]   a button press
+//   touch NAME        Santa and NAME touch          click NAME METHOD [ARG]   a button press, hidden objects too
 //   wait S            run S seconds of frames; the program ends with its input or when the game quits
 using System;
 using System.Globalization;
@@ -38,9 +38,10 @@ public static class Program
 		}
 		else if ((command == "touch" && words.Length == 2) || (command == "click" && words.Length >= 3))
 		{
-			GameObject target = GameObject.Find(words[1]);
+			GameObject target = command == "touch" ? GameObject.Find(words[1])
+				: UnityEngine.Object.FindObjectsOfType<Transform>(true).Select(t => t.gameObject).FirstOrDefault(go => go.name == words[1]);
 			GameObject santa = command == "touch" ? GameObject.Find("Santa") : target;
-			if (target == null || santa == null) return "skipped: no active object named " + (target == null ? words[1] : "Santa");
+			if (target == null || santa == null) return "skipped: no " + (command == "touch" ? "active " : "") + "object named " + (target == null ? words[1] : "Santa");
 			if (command == "touch" && target.GetComponent<Collider2D>() == null) return "skipped: " + words[1] + " has no collider";
 			if (command == "touch") Level.Touch(santa, target);
 			else if (!Level.Click(target, words[2], words.Skip(3).ToArray())) return "skipped: " + words[1] + " has no method " + words[2];

@@ -99,6 +99,11 @@ namespace UnityEngine
                 if (go.activeInHierarchy && go.GetComponent<T>() is T found) return found;
             return null;
         }
+
+        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
+        {
+            return Engine.objects.Where(go => go.inScene && (includeInactive || go.activeInHierarchy)).SelectMany(go => go.GetComponents<T>()).ToArray();
+        }
     }
 
     public sealed class GameObject : Object
