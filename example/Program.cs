@@ -36,15 +36,19 @@ public static class Program
 			Engine.ReleaseKey(KeyCode.RightArrow);
 			Engine.ReleaseKey(KeyCode.LeftArrow);
 		}
-		else if ((command == "touch" && words.Length == 2) || (command == "click" && words.Length >= 3))
+		else if (command == "touch" && words.Length == 2)
 		{
-			GameObject target = command == "touch" ? GameObject.Find(words[1])
-				: UnityEngine.Object.FindObjectsOfType<Transform>(true).Select(t => t.gameObject).FirstOrDefault(go => go.name == words[1]);
-			GameObject santa = command == "touch" ? GameObject.Find("Santa") : target;
-			if (target == null || santa == null) return "skipped: no " + (command == "touch" ? "active " : "") + "object named " + (target == null ? words[1] : "Santa");
-			if (command == "touch" && target.GetComponent<Collider2D>() == null) return "skipped: " + words[1] + " has no collider";
-			if (command == "touch") Level.Touch(santa, target);
-			else if (!Level.Click(target, words[2], words.Skip(3).ToArray())) return "skipped: " + words[1] + " has no method " + words[2];
+			GameObject target = GameObject.Find(words[1]), santa = GameObject.Find("Santa");
+			if (target == null || santa == null) return "skipped: no active object named " + (target == null ? words[1] : "Santa");
+			if (target.GetComponent<Collider2D>() == null) return "skipped: " + words[1] + " has no collider";
+			Level.Touch(santa, target);
+		}
+		else if (command == "click" && words.Length >= 3)
+		{
+			// A button holds its target, so the pressed object may be hidden.
+			GameObject target = UnityEngine.Object.FindObjectsOfType<Transform>(true).Select(t => t.gameObject).FirstOrDefault(go => go.name == words[1]);
+			if (target == null) return "skipped: no object named " + words[1];
+			if (!Level.Click(target, words[2], words.Skip(3).ToArray())) return "skipped: " + words[1] + " has no method " + words[2];
 		}
 		else return "skipped: unknown line '" + string.Join(" ", words) + "'";
 		Engine.Frame();
