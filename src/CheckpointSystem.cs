@@ -62,8 +62,8 @@ public class CheckPointSystem : MonoBehaviour
     public void Respawn_()
     {
 
-        // The coroutine advances Check only after its short wait, so the lookup just below uses
-        // Check as it stood before this call.
+        // The coroutine steps Check past destroyed checkpoints before its short wait, so the
+        // lookup just below uses the first checkpoint still standing.
         StartCoroutine(Checkrutina());
 
         isotransform = Checkpoints[Check].GetComponent<IsoTransform>();
@@ -94,8 +94,6 @@ public class CheckPointSystem : MonoBehaviour
     IEnumerator Checkrutina()
     {
 
-        yield return new WaitForSeconds(0.01f);
-
         // A slot counts as empty when Unity treats its object as null, as it does for a destroyed
         // object, and the loop steps Check past such slots.
         while (!Checkpoints[Check])
@@ -106,6 +104,7 @@ public class CheckPointSystem : MonoBehaviour
 
         }
 
+        yield return new WaitForSeconds(0.01f);
 
     }
 

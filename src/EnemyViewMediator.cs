@@ -19,9 +19,13 @@ public class EnemyViewMediator : EventMediator
         dispatcher.RemoveListener(GameEvents.ON_ENEMY_ATTACKED, onDamageReceived);
     }
 
-    private void onDamageReceived()
+    private void onDamageReceived(IEvent evt)
     {
-        view.damageReceived();
+        // Every enemy's mediator hears the event; only the enemy sent with it takes the damage.
+        if (evt.data as GameObject == view.gameObject)
+        {
+            view.damageReceived();
+        }
     }
 
 

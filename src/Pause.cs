@@ -31,6 +31,7 @@ public class Pause : MonoBehaviour {
 	}
 
 	public void ExitGame(){
+		Time.timeScale = 1;
 		SceneManager.LoadScene ("MainStage");
 	}
 }

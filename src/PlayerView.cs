@@ -424,6 +424,7 @@ public class PlayerView : View
         {
             case "Survival":
                 saveData.CoinsINT += saveData.ScorePointsINT;
+                saveData.ScorePointsINT = 0;
                 Saves();
                 break;
             default:

@@ -165,7 +165,8 @@ public class EncounterTests : GameTest
 	public void AfterTheAdSantaRespawnsAtTheCheckpoint()
 	{
 		WriteSave(sword: 1);
-		Play();
+		Play(() => Level.Add("Checkpoint 2", "Checkpoint", null, 2));
+		GameObject passed = Find("Checkpoint");
 		Touch("Checkpoint");
 		Assert.Null(Find("Checkpoint"));
 		Touch("collider_1.1");
@@ -179,6 +180,12 @@ public class EncounterTests : GameTest
 		Assert.False(SantaAnimator.GetBool("isDead"));
 		Assert.True(SantaAnimator.GetBool("isArmed"));
 		Assert.False(SantaAnimator.GetBool("gotShield"));
+
+		UnityEngine.Object.Destroy(passed);
+		Touch("collider_1.1");
+		Engine.Run(2.1f);
+		Click("VerVideo", "CheckValidation");
+		Near(new Vector3(2, 0, 0), Santa.GetComponent<IsoTransform>().Position);
 	}
 
 	[Fact]

@@ -119,9 +119,13 @@ public class NavigationTests : GameTest
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal("Corto02", Scene);
 		Assert.Null(Find("SavesGame"));
-		Script<Pause>().ExitGame();
+		pause = Script<Pause>();
+		pause.PanelPause = Object("PanelPause");
+		pause.PauseGame();
+		pause.ExitGame();
 		Engine.Frame();
 		Assert.Equal("MainStage", Scene);
+		Assert.Equal(1, Time.timeScale);
 		Script<ButtonView>().exit();
 		Assert.True(Engine.QuitRequested);
 	}

@@ -71,7 +71,7 @@ public class SurvivalTests : GameTest
 		Saved.ScorePointsINT = 5;
 		Touch("collider_1.1");
 		Assert.Equal(5, Saved.CoinsINT);
-		Assert.Equal(5, ReadSave().Coins);
+		Assert.Equal((5, 0), (ReadSave().Coins, ReadSave().ScorePoints));
 	}
 
 	[Fact]
