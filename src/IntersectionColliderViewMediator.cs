@@ -2,7 +2,6 @@ using UnityEngine;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.signal.impl;
-using strange.extensions.mediation.impl;
 
 public class IntersectionColliderViewMediator : EventMediator {
 
