@@ -3,9 +3,8 @@
  * positionX, positionY and positionZ values read from the LevelGenerator on the "Generator" object
  * at that moment. Awake runs before Start, so _isoTransform is ready when the position is written.
  */
-using UnityEngine
+using UnityEngine;
 
-;
 /// <summary>
 /// This simple script handles an object's isometric sorting.
 /// </summary>
