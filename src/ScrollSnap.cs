@@ -33,7 +33,7 @@ public class ScrollSnap : MonoBehaviour {
 
 		for(int i = 0; i < panCount; i++)
 		{
-			instPans[i] = Instantiate(panPrefab,transform,false)as GameObject;
+			instPans[i] = Instantiate(panPrefab,transform,false);
 			if(i==0) continue;
 			instPans[i].transform.localPosition = new Vector2(instPans[i-1].transform.localPosition.x + panPrefab.GetComponent<RectTransform>().sizeDelta.x + panOffset,instPans[i].transform.localPosition.y);
 			
