@@ -25,8 +25,6 @@ public class CollectableInstantiation : EventCommand
         for (int i = 0; i < collectableList.Length; ++i)
         {
 
-            string gameObjectName = collectableList[i].name;
-
             // None injected
             collectableList[i].AddComponent<CollectableView>();
 

@@ -22,9 +22,7 @@ public class CuervoCollider : MonoBehaviour
 
         if (col.gameObject.tag == "Stick")
         {
-            CuervoScript ravenScript;
-
-            ravenScript = ravenGO.GetComponent<CuervoScript>();
+            CuervoScript ravenScript = ravenGO.GetComponent<CuervoScript>();
 
             int Speed = 0;
 

@@ -16,9 +16,7 @@ public class CuervoTrigger : MonoBehaviour
         if (col.gameObject.name == "Santa")
         {
 
-            CuervoScript ravenScript;
-
-            ravenScript = ravenGO.GetComponent<CuervoScript>();
+            CuervoScript ravenScript = ravenGO.GetComponent<CuervoScript>();
 
             ravenScript.speed = 3;
         }

@@ -77,25 +77,17 @@ public class EnemiesInstantiation : EventCommand
                 // example, an enemy under "Spectres 1.3" gets AnimationView3 and attackTime 5.
                 enemyModel.attackTime = 2;
 
-                // testing
-                AnimationView animView = spectresList[i].GetComponent<AnimationView>();
-
             }
             if (spectresList[i].transform.IsChildOf(spectre_12_parent.transform)){
                 // Spectre 1.2
                 spectresList[i].AddComponent<AnimationView2>();
                 enemyModel.attackTime = 3;
 
-                // testing
-                AnimationView2 animView2 = spectresList[i].GetComponent<AnimationView2>();
-
             }
             if (spectresList[i].transform.IsChildOf(spectre_13_parent.transform)){
                 // Spectre 1.3
                 spectresList[i].AddComponent<AnimationView3>();
                 enemyModel.attackTime = 5;
-                // testing
-                AnimationView3 animView3 = spectresList[i].GetComponent<AnimationView3>();
 
             }
             if (spectresList[i].transform.IsChildOf(spectre_21_parent.transform)){
@@ -103,17 +95,11 @@ public class EnemiesInstantiation : EventCommand
                 spectresList[i].AddComponent<AnimationView4>();
                 enemyModel.attackTime = 4;
 
-                // testing
-                AnimationView4 animView4 = spectresList[i].GetComponent<AnimationView4>();
-
             }
             if (spectresList[i].transform.IsChildOf(spectre_31_parent.transform)){
                 // Spectre 3.1
                 spectresList[i].AddComponent<AnimationView5>();
                 enemyModel.attackTime = 4;
-
-                // testing
-                AnimationView5 animView5 = spectresList[i].GetComponent<AnimationView5>();
 
             }
 

@@ -20,7 +20,6 @@ public class SwordInstantation :  EventCommand{
 
 		golist2 = GameObject.FindGameObjectsWithTag ("Wooden_Shield");
 		for(int i = 0; i < golist2.Length; i++){
-			string id2 = golist2 [i].name;
 			golist2 [i].AddComponent<ShieldView> ();
 		}
 	}
